@@ -23,12 +23,12 @@ public class DifficultyButton : MissionLauncherButton
             this.currentMissionAsset != null)
         {
             bool enemiesExist = this.getEnemyStatus(this.currentFaction, this.difficulty);
-            // A mission difficulty of NONE allows any difficulty; otherwise only the current
-            // selection matches it.
+            // A mission difficulty of NONE allows any difficulty; otherwise only the button's own
+            // difficulty matches it.
             bool difficultyAvailable = (
                 this.currentMissionAsset != null &&
                 (this.currentMissionAsset.Difficulty == Mission.Difficulty.NONE ||
-                this.currentMissionAsset.Difficulty == this.currentDifficulty)
+                this.currentMissionAsset.Difficulty == this.difficulty)
             );
             this.Interactable = (enemiesExist && difficultyAvailable);
             if (this.Selected && !this.Interactable)

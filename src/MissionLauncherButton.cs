@@ -38,6 +38,12 @@ public abstract class MissionLauncherButton : ButtonUI
         this.setState();
     }
 
+    public void SetMissionAsset(MissionAsset asset)
+    {
+        this.currentMissionAsset = asset;
+        this.setState();
+    }
+
     protected bool getEnemyStatus(Character.Faction f, Mission.Difficulty d)
     {
         // True when at least one enemy grouping matches both faction and difficulty; with no

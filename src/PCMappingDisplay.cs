@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Rewired.UI.ControlMapper;
 using Rewired;
 
 public class PCMappingDisplay : ItemGrid

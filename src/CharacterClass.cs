@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CharacterClass : ScriptableObject
+{
+    public Character.ClassType Class;
+}

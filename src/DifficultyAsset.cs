@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DifficultyAsset : ScriptableObject
+{
+    public Mission.Difficulty Difficulty;
+}

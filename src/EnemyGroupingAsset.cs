@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class EnemyGroupingAsset : ScriptableObject
+{
+    public Character.Faction Faction;
+    public Mission.Difficulty Difficulty;
+}
