@@ -104,8 +104,8 @@ public static class Scene
 	public static ScreenMap WorldMapScene()
 	{
 		GameObject root = Root("World map");
+		root.AddComponent<UIPanel>();
 		GameObject mapObject = Make("Map", root);
-		mapObject.AddComponent<UIPanel>();
 		Map = mapObject.AddComponent<WorldMap>();
 		NodeParent = Rect(mapObject, "Nodes");
 		HoverLines = Rect(mapObject, "Hover lines");

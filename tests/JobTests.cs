@@ -4,6 +4,7 @@ using GameEvents;
 using Rewired;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -85,6 +86,7 @@ public class JobTests : IDisposable
 	{
 		ScreenMap map = drawnMap();
 		Assert.Equal(6, Scene.NodeParent.childCount);
+		Assert.Same(map.Nodes[1].Object, map.Nodes[0].Object.GetComponent<Button>().navigation.selectOnRight.gameObject);
 		Assert.Equal(1, Scene.ActiveLines.childCount);
 		Host.PointerEnter(map.Nodes[2].Object);
 		Assert.Equal(2, Scene.HoverLines.childCount);

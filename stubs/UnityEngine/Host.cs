@@ -20,13 +20,10 @@ namespace UnityEngine
 		{
 			Time.deltaTime = 1 / 60f;
 			Time.time += Time.deltaTime;
-			foreach (var c in Object.all.OfType<Component>().Where(c => c.on).ToArray())
+			foreach (var c in Object.all.OfType<Component>().Where(c => c.on && !c.started).ToArray())
 			{
-				if (!c.started)
-				{
-					c.started = true;
-					c.Call("Start");
-				}
+				c.started = true;
+				c.Call("Start");
 			}
 			foreach (var r in routines.ToArray())
 			{
