@@ -114,8 +114,8 @@ public abstract class MapManager : MonoBehaviour
 				if (connection != map.CurrentNode.NodeName)
 				{
 					// First() throws if a connection names a node that is not in the map.
-					var node2 = map.Nodes.Where(m => m.NodeName == connection).First();
-					createLine(e.Node.Position, node2.Position, hoverLineParent, GameColors.Orange);
+					var connectedNode = map.Nodes.Where(m => m.NodeName == connection).First();
+					createLine(e.Node.Position, connectedNode.Position, hoverLineParent, GameColors.Orange);
 				}
 			}
 		}
@@ -183,8 +183,8 @@ public abstract class MapManager : MonoBehaviour
 			clearLines(activeLineParent);
 			foreach (var connection in map.CurrentNode.NodeConnections)
 			{
-				var node2 = map.Nodes.Where(m => m.NodeName == connection).First();
-				createLine(map.CurrentNode.Position, node2.Position, activeLineParent, GameColors.BlueBright);
+				var connectedNode = map.Nodes.Where(m => m.NodeName == connection).First();
+				createLine(map.CurrentNode.Position, connectedNode.Position, activeLineParent, GameColors.BlueBright);
 			}
 		}
 	}
@@ -239,12 +239,12 @@ public abstract class MapManager : MonoBehaviour
 
 		// Orders nodes by squared grid distance from the start node, so they appear spreading
 		// outward from it.
-		var tempNodes = nodes.OrderBy(n => (map.StartNode.GridLocation - n.GridLocation).sqrMagnitude);
+		var nodesByDistance = nodes.OrderBy(n => (map.StartNode.GridLocation - n.GridLocation).sqrMagnitude);
 
 		// Waits one frame after clearing and resizing before nodes are instantiated.
 		yield return null;
 
-		foreach (var node in tempNodes)
+		foreach (var node in nodesByDistance)
 		{
 			node.Object = createMapNode(node);
 			if (panel && map.CurrentNode == node)
@@ -256,13 +256,13 @@ public abstract class MapManager : MonoBehaviour
 			node.Object.SetActive(false);
 		}
 
-		foreach (var node in tempNodes)
+		foreach (var node in nodesByDistance)
 		{
 			Button button = node.Object.GetComponent<Button>();
 			button.navigation = getNodeNav(node);
 		}
 
-		foreach (var node in tempNodes)
+		foreach (var node in nodesByDistance)
 		{
 			node.Object.SetActive(true);
 			// Reveals one node every 0.0125 s, about 80 per second.
