@@ -10,7 +10,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Each test builds its part of the example's scene and unloads it after.
-public class JobTests : IDisposable
+public class GameTests : IDisposable
 {
 	private readonly GameState state = Scene.Game();
 
